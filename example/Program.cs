@@ -59,8 +59,7 @@ public static class Program
         switch (command)
         {
             case "click":
-                var button = Engine.Objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>())
-                    .Select(b => (b, method: b.GetType().GetMethod(argument, Type.EmptyTypes)))
+                var button = Engine.Behaviours().Select(b => (b, method: b.GetType().GetMethod(argument, Type.EmptyTypes)))
                     .FirstOrDefault(p => p.method != null && p.method.DeclaringType == p.b.GetType());
                 if (button.method == null)
                 {

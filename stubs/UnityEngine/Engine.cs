@@ -88,7 +88,8 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<MonoBehaviour> Behaviours() => objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>());
+        // The scripts of the scene's active objects.
+        public static IEnumerable<MonoBehaviour> Behaviours() => objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>());
 
         // Calls the message that the script defines, found by name, on active objects of the scene only.
         static void Send(MonoBehaviour behaviour, string message, params object[] args)
