@@ -27,8 +27,8 @@ public class ShipMovement : MonoBehaviour
         RubyText.text = RubyScore.ToString();
         // Moves on local x with the sign flipped, so the ship's sprite orientation decides the
         // screen direction.
-        float insan = Input.GetAxis("Vertical") * velocity * Time.deltaTime * -1;
-        transform.Translate(insan, 0, 0);
+        float move = Input.GetAxis("Vertical") * velocity * Time.deltaTime * -1;
+        transform.Translate(move, 0, 0);
     }
 
   
