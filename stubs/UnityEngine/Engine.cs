@@ -91,10 +91,10 @@ namespace UnityEngine
         // The scripts of the scene's active objects.
         public static IEnumerable<MonoBehaviour> Behaviours() => objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>());
 
-        // Calls the message that the script defines, found by name, on active objects of the scene only.
+        // Calls the message that the script defines, found by name, while its object is active.
         static void Send(MonoBehaviour behaviour, string message, params object[] args)
         {
-            if (behaviour.gameObject.activeSelf && objects.Contains(behaviour.gameObject))
+            if (behaviour.gameObject.activeSelf)
             {
                 behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(behaviour, args);
             }
